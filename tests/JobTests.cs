@@ -41,7 +41,7 @@ public class JobTests
         Scenes.Body("Paddle").velocity = new Vector2(0, 4);
         Scenes.Hit(ball, "Paddle");
         Assert.Equal(new Vector2(500, 40) * 0.02f + new Vector2(0, 2), ball.velocity);
-        Input.click = new Vector2(640, 360);
+        Input.click = new Vector2(603, 323);
         Frame();
         Assert.NotNull(GameObject.Find("GM"));
     }
@@ -64,14 +64,14 @@ public class JobTests
         Assert.Equal(new Vector2(0, -10), Scenes.Body("Player2").velocity);
         Input.axes.Clear();
         Frame();
-        Assert.Equal(new Vector2(0, 0), Scenes.Body("Player1").velocity);
+        Assert.Equal(new Vector2(), Scenes.Body("Player1").velocity);
     }
 
     [Fact]
     public void BallIsServedAfterTheCountdown()
     {
         var ball = Play(1, 11);
-        Assert.Equal(new Vector2(0, 0), ball.velocity);
+        Assert.Equal(new Vector2(), ball.velocity);
         foreach (var second in "0123") Assert.Contains($"at (70, 300): {second}", Text);
         Frame();
         Served(ball);
@@ -100,7 +100,7 @@ public class JobTests
         ball.position = new Vector2(5, 5);
         Scenes.Enter("Ball", wall);
         Assert.Contains(player + " Scored\nPlay Bonus", Text);
-        Assert.Equal(new Vector2(0, 0), ball.position);
+        Assert.Equal(new Vector2(), ball.position);
         Served(ball);
     }
 
@@ -117,7 +117,7 @@ public class JobTests
         Input.click = new Vector2(74, 74);
         Frame();
         Served(ball);
-        Assert.Equal(new Vector2(0, 0), ball.position);
+        Assert.Equal(new Vector2(), ball.position);
         Assert.Equal(new Vector2(10, 0), Scenes.Body("Player1").position);
         Assert.Equal(new Vector2(-10, 0), Scenes.Body("Player2").position);
         console.GetStringBuilder().Clear();

@@ -1,11 +1,9 @@
 // Part of the stand-in for the Unity engine: scenes by build index, as the host registers them.
-using System;
-
 namespace UnityEngine.SceneManagement;
 
 public static class SceneManager
 {
-    public static Action[] buildScenes;
+    public static System.Action[] buildScenes;
 
     public static void LoadScene(int sceneBuildIndex)
     {
