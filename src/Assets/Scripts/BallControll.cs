@@ -20,8 +20,7 @@ public class BallControll : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-        Vector2 rb2dClampVel = new Vector2(rb2d.velocity.x, rb2d.velocity.y);
-        Vector2 rb2dClampPos = new Vector2(rb2d.position.x, rb2d.position.y);
+        Vector2 rb2dClampVel = rb2d.velocity;
 
         if (rb2d.velocity.y > 32) { rb2dClampVel.y = 30; }
         else if (rb2d.velocity.y < -32) { rb2dClampVel.y = -30; }
@@ -29,7 +28,6 @@ public class BallControll : MonoBehaviour
         if(rb2d.velocity.x > 25) { rb2dClampVel.x = 20; }
         else if(rb2d.velocity.x < -25) { rb2dClampVel.x = -20; }
 
-        rb2dClampPos = new Vector2(rb2d.position.x, rb2d.position.y);
         rb2d.velocity = rb2dClampVel;
     }
 
