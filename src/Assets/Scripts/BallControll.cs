@@ -33,11 +33,9 @@ public class BallControll : MonoBehaviour
 
     public void OnCollisionEnter2D(Collision2D collision)
     {
-        Vector2 rb2dClampVel = rb2d.velocity;
-
         if (collision.collider.tag == "Player")
         {
-            rb2d.velocity = rb2dClampVel + collision.collider.attachedRigidbody.velocity / 2;
+            rb2d.velocity += collision.collider.attachedRigidbody.velocity / 2;
             AudioManagerScript.PlaySound("click");
             screenShake.CamShake();
         }

@@ -41,7 +41,7 @@ public class GM : MonoBehaviour {
     // Interates time. 
     public void Update()
     {
-        currentTime += 1 * Time.deltaTime;
+        currentTime += Time.deltaTime;
     }
 
 

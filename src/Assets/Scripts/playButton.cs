@@ -48,7 +48,7 @@ public class playButton : MonoBehaviour
     {
         Vector2 rb2dClampVel = rb2d.velocity;
 
-        rb2dClampVel.y = rb2d.velocity.y * -1 * 1;
+        rb2dClampVel.y = -rb2d.velocity.y;
 
         if (collision.collider.tag == "Player")
         {
