@@ -46,13 +46,13 @@ public class playButton : MonoBehaviour
 
     public void OnCollisionEnter2D(Collision2D collision)
     {
-        Vector2 rb2dClampVel = rb2d.velocity;
+        Vector2 bounceVel = rb2d.velocity;
 
-        rb2dClampVel.y = -rb2d.velocity.y;
+        bounceVel.y = -rb2d.velocity.y;
 
         if (collision.collider.tag == "Player")
         {
-            rb2d.velocity = rb2dClampVel + collision.collider.attachedRigidbody.velocity / 2;
+            rb2d.velocity = bounceVel + collision.collider.attachedRigidbody.velocity / 2;
         }
     }
 
